@@ -18,7 +18,7 @@ public class Player
 {
     const BindingFlags Instance = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-    public readonly List<MonoBehaviour> components = new List<MonoBehaviour>();
+    readonly List<MonoBehaviour> components = new List<MonoBehaviour>();
 
     public Player(params string[] args)
     {
