@@ -178,7 +178,7 @@ public class Mein_for_prediction : MonoBehaviour
         // change of calendar day, including one caused by changing the device clock, leads to a
         // new pick.
         dataToday = DateTime.Today.ToString("yy-MM-dd");
-        // First frame on a new day: pick today's prediction and persist it.
+        // Frames on a new day, until one makes a pick: pick today's prediction and persist it.
         if (!fixBool && dataToday != dataSave)
         {
             prediction();
@@ -340,7 +340,8 @@ public class Mein_for_prediction : MonoBehaviour
 
 
     /// <summary>
-    /// Draws one number and records it. A branch runs only when the drawn number's flag is still 0.
+    /// Draws one number and records it. A branch runs only when the drawn number's flag is still 0;
+    /// otherwise nothing is recorded.
     /// </summary>
     public void prediction()
     {
@@ -764,10 +765,14 @@ public class Mein_for_prediction : MonoBehaviour
         }
 
         
-        // Storing today's date sends later frames and later launches on the same day down the
-        // redisplay path instead of a new pick.
-        PlayerPrefs.SetString("DataSave", dataToday);
-        PlayerPrefs.Save();
+        // Storing today's date after a pick sends later frames and later launches on the same day
+        // down the redisplay path instead of a new pick. A miss stores nothing, so the next frame
+        // draws again.
+        if (fixBool)
+        {
+            PlayerPrefs.SetString("DataSave", dataToday);
+            PlayerPrefs.Save();
+        }
     }
 
     public void forFifthScene()

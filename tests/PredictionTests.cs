@@ -42,6 +42,28 @@ public class PredictionTests : AppTest
     }
 
     [Fact]
+    public void DrawOnAUsedPredictionDrawsAgainInTheNextFrame()
+    {
+        for (int i = 1; i <= 34; i++)
+        {
+            PlayerPrefs.SetInt("bool" + i, 1);
+        }
+        for (int launch = 0; launch < 20; launch++)
+        {
+            PlayerPrefs.SetInt("bool35", 0);
+            PlayerPrefs.SetInt("number", 7);
+            PlayerPrefs.SetString("DataSave", "10");
+            Player player = new Player("Mein_for_prediction");
+            for (int frame = 0; frame < 1000 && player.Shown().Count == 0; frame++)
+            {
+                player.Frame("");
+            }
+            Assert.Equal(new[] { "text35" }, player.Shown());
+            Assert.Equal(Today, PlayerPrefs.GetString("DataSave"));
+        }
+    }
+
+    [Fact]
     public void EscapeAndNextButtonLoadTheirScenes()
     {
         Player player = new Player("Mein_for_prediction", "EscBack=2", "NextOScene=5");
