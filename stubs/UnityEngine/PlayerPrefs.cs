@@ -15,7 +15,7 @@ namespace UnityEngine
             public Dictionary<string, string> strings { get; set; } = new Dictionary<string, string>();
         }
 
-        static readonly string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Assembly-CSharp", "PlayerPrefs.json");
+        static readonly string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify), "Assembly-CSharp", "PlayerPrefs.json");
         static Store store = File.Exists(path) ? JsonSerializer.Deserialize<Store>(File.ReadAllText(path)) : new Store();
 
         public static int GetInt(string key)
