@@ -3,7 +3,6 @@ using OneSignalPush;
 
 public class OneSignalManager : MonoBehaviour
 {
-    static OneSignal.NotificationOpened v;
     void Start()
     {
         // Registers the opened-notification handler before EndInit so a tap that launched the app
